@@ -319,6 +319,7 @@ namespace Ixlelin.UserPanel
         public override void OnInit(HttpContext objHttpContext)
         {
             _UID02116AV.OnInit(objHttpContext);
+            oWebWxfPanel = _UID02116AV.ZZWxfPanel;
             DbName = _UID02116AV.DbName;
             DbName = _UID02116AV.DbName;
             ZZEventArgs = _UID02116AV.ZZEventArgs;

@@ -696,6 +696,7 @@ namespace Ixlelin.UserPanel
 		//** OPTION **//
 		public string ZZWebOption { get { return _WebOption.Text; } set { _WebOption.Text = value; } }
 		public WebPanels ZZPanels { get { return objWebPanels; } set { objWebPanels = value; } }
+		public WebCellsPanel ZZWxfPanel { get { return _WebCellsPanel; } }
 		public string DbName { get { return _DbName; } set { _DbName = value; } }
 		public string ZZLiveBlock { get { return _ZZLiveBlock; } set { _ZZLiveBlock = value; } }
 		public string ZZLOGON_ID { get { return _ZZLOGON_ID; } set { _ZZLOGON_ID = value; } }
