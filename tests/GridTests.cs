@@ -13,14 +13,6 @@ namespace UID02116A.Tests
         {
         }
 
-        private void AddPorts(int count)
-        {
-            for (int i = 0; i < count; i++)
-            {
-                Host.Sql("INSERT INTO PORTBLM (PORT_CODE, PORT_NAME01, ZSECURITY_CODE1, ZSECURITY_RIGHT) VALUES (@p0, @p1, 'HQ', 50)", "ZZ" + i.ToString("D3"), "Port " + i);
-            }
-        }
-
         [Fact]
         public void Grid_lists_the_ports_fifteen_a_page_and_marks_the_shown_one()
         {

@@ -80,6 +80,10 @@ namespace UID02116A.Tests
             Assert.Equal("THLCH", Field(page, "Txt_PORTBLM_PORT_CODE"));
             Assert.Equal("Chon", Field(page, "Txt_Quick_Lookup"));
             Assert.Equal(new[] { "THLCH" }, GridCodes(page));
+
+            AddPorts(10);
+            string second = Page("Txt_PORTBLM_PORT_CODE=JPOSA", "Wxf_PAGE=2");
+            Assert.Equal(new[] { "ZZ007", "ZZ008", "ZZ009" }, GridCodes(Page("ZZEventArgs=RETRIEVE:ACTIVETAB", "ZZPanels=" + Field(second, "ZZPanels"))));
         }
     }
 }

@@ -112,6 +112,14 @@ namespace UID02116A.Tests
             return Host.Page(string.Join("&", all.Select(f => f.Substring(0, f.IndexOf('=') + 1) + Uri.EscapeDataString(f.Substring(f.IndexOf('=') + 1)))));
         }
 
+        protected void AddPorts(int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                Host.Sql("INSERT INTO PORTBLM (PORT_CODE, PORT_NAME01, ZSECURITY_CODE1, ZSECURITY_RIGHT) VALUES (@p0, @p1, 'HQ', 50)", "ZZ" + i.ToString("D3"), "Port " + i);
+            }
+        }
+
         protected static string Field(string page, string name)
         {
             Match match = Regex.Match(page, "<input [^>]*name=\"" + name + "\"[^>]* value=\"([^\"]*)\"");

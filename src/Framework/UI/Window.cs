@@ -16,7 +16,7 @@ namespace Ixlelin.Framework.UI
             + "f.ZZEventStatus.value=status||f.ZZVIEW_STATUS_CODE.value;f.ZZEventStage.value=f.ZZVIEW_STAGEU_CODE.value;"
             + "f.ZZEventOpts.value=opts||'';f.submit();}"
             + "function RefreshData(code,mode,name){ZZPost(mode+':'+code,'');}";
-        private const string Style = "th{text-align:left;font-weight:normal}.req{color:#c00}.exceptions{color:#c00}"
+        private const string Style = "th{text-align:left;font-weight:normal}input[readonly]{background:#eee}.req{color:#c00}.exceptions{color:#c00}"
             + ".grid{border-collapse:collapse}.grid td,.grid th{border:1px solid #999;padding:2px 6px}.grid tr[onclick]{cursor:pointer}.mark{background:#ffe08a}";
 
         private WebPanels _Panels = new WebPanels();
