@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Web;
 using System.Web.UI;
 using Dot.StreamObject;
@@ -64,7 +63,7 @@ namespace Ixlelin.Framework.UI
         /// <summary>Reads the posted values into the form's controls, the lookup, its option and the panels.</summary>
         public void OnInit(HttpContext context)
         {
-            NameValueCollection request = context.Request.Params;
+            HttpRequest request = context.Request;
             foreach (AComponent control in _Form.Controls)
             {
                 control.Text = request[control.Name] ?? "";
