@@ -93,11 +93,7 @@ namespace UID02116A.Tests
 
         private static Wxf Search(XEventArgs args)
         {
-            UID02116AM model = new UID02116AM();
-            model.Trans = new StreamContext("PORTDB");
-            model.ZZLOGON_ID = "ADMIN";
-            model.Initialize();
-            return model.Search(args, new UID02116AE()).Wxf;
+            return Model("ADMIN").Search(args, new UID02116AE()).Wxf;
         }
     }
 }

@@ -231,14 +231,5 @@ namespace UID02116A.Tests
                 return count(permission.AccessCondition) + "|" + count(permission.UpdateCondition) + "|" + count(permission.DeleteCondition);
             }));
         }
-
-        private static UID02116AM Model(string logonId)
-        {
-            UID02116AM model = new UID02116AM();
-            model.Trans = new StreamContext("PORTDB");
-            model.ZZLOGON_ID = logonId;
-            model.Initialize();
-            return model;
-        }
     }
 }

@@ -112,6 +112,16 @@ namespace UID02116A.Tests
             return Host.Page(string.Join("&", all.Select(f => f.Substring(0, f.IndexOf('=') + 1) + Uri.EscapeDataString(f.Substring(f.IndexOf('=') + 1)))));
         }
 
+        /// <summary>The screen's model for a user, as the controller readies it (runs in the host domain).</summary>
+        protected static Ixlelin.UserPanel.UID02116AM Model(string logonId)
+        {
+            Ixlelin.UserPanel.UID02116AM model = new Ixlelin.UserPanel.UID02116AM();
+            model.Trans = new Dot.StreamObject.StreamContext("PORTDB");
+            model.ZZLOGON_ID = logonId;
+            model.Initialize();
+            return model;
+        }
+
         protected void AddPorts(int count)
         {
             for (int i = 0; i < count; i++)

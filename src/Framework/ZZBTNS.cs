@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Ixlelin.Framework.Business;
 using Ixlelin.Framework.UI;
@@ -20,14 +21,14 @@ namespace Ixlelin.Framework
         public void Process()
         {
             string[] codes = BTNS_CODE.Split(';');
-            object[] values = codes.Concat(new[] { BTN_CLASS_CODE, UID_CODE }).ToArray<object>();
-            string set = string.Join(", ", codes.Select((code, i) => "@p" + i));
-            int n = codes.Length;
+            List<object> values = new List<object> { BTN_CLASS_CODE, UID_CODE };
+            values.AddRange(codes);
             WebBTNS buttons = new WebBTNS();
             buttons.DATA_STATUS_CODE = DATA_STATUS_CODE;
             buttons.Buttons = Trans.Rows("SELECT B.*, COALESCE(C.CAPTION, B.LABEL_ID) AS CAPTION FROM ZXBTNTB B"
-                + " LEFT JOIN ZXCAPTB C ON C.UID_CODE = @p" + (n + 1) + " AND C.LABEL_ID = B.LABEL_ID"
-                + " WHERE B.BTNS_CODE IN (" + set + ") AND (@p" + n + " = '' OR B.BTN_CLASS_CODE = @p" + n + ") ORDER BY B.ORDINAL", values);
+                + " LEFT JOIN ZXCAPTB C ON C.UID_CODE = @p1 AND C.LABEL_ID = B.LABEL_ID"
+                + " WHERE B.BTNS_CODE IN (" + string.Join(", ", codes.Select((code, i) => "@p" + (i + 2))) + ")"
+                + " AND (@p0 = '' OR B.BTN_CLASS_CODE = @p0) ORDER BY B.ORDINAL", values.ToArray());
             BTNS = buttons.Buttons.Count > 0 ? buttons : null;
         }
     }
