@@ -215,7 +215,7 @@ namespace Ixlelin.UserPanel
             // DataRows
             Dot.StreamObject.QueryRows objQueryRows = new Dot.StreamObject.QueryRows(this.Trans);
             objQueryRows.CommandText = objZZQLite.SQLStatement;
-            objQueryRows.Top = 10;
+            objQueryRows.Top = objZZSQLStatement.Restrict;
             objQueryRows.Open();
 
             Dot.StreamObject.Wxf objWxf = new Dot.StreamObject.Wxf();
@@ -543,6 +543,7 @@ namespace Ixlelin.UserPanel
             objCondition.Equals("PORT_CODE", _Entity.PORT_CODE);
 
             // アクセス権限チェック
+            _DataPermission.TABLE_NAME = "PORTBLM";
             _DataPermission.UpdateCondition(objCondition);
             Dot.StreamObject.EntityObject ncEntity = this.Trans.RetrieveEntity(objRetrieveEntity);
             if (!(ncEntity == null))

@@ -87,10 +87,9 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID02116AV.ZZLookup;
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "PORT_CODE";
                     _UID02116AV.ZZPanels["UID02116A", "lookup"] = _UID02116AV.ZZLookup;
-                    // With no column chosen the search runs on PORT_CODE, but the saved "column"
-                    // slot gets the lookup text, not a column name, so a later ACTIVETAB restores
-                    // that text as the web option.
-                    _UID02116AV.ZZPanels["UID02116A", "column"] = _UID02116AV.ZZLookup;
+                    // With no column chosen the search runs on PORT_CODE, and that column is saved
+                    // so that a later ACTIVETAB restores it as the web option.
+                    _UID02116AV.ZZPanels["UID02116A", "column"] = "PORT_CODE";
                 }
             }
             else if(cDefined_Code == "PICKUP"){
@@ -282,7 +281,8 @@ namespace Ixlelin.UserPanel
             }
             catch (LogisticException ex)
             {
-                // Business exceptions are shown to the user; other exceptions are only logged.
+                // Business exceptions are shown to the user as they are; other exceptions are
+                // logged and shown as a system error.
                 _UID02116AV.Exceptions.Add(ex);
                 ZZTrace.Error(ZFILE_NAME, ex);
                 try
@@ -297,6 +297,7 @@ namespace Ixlelin.UserPanel
             }
             catch (Exception ex)
             {
+                _UID02116AV.Exceptions.Add(new LogisticException(ZFILE_NAME, "SystemError", ex.Message));
                 ZZTrace.Error(ZFILE_NAME, ex);
                 try
                 {

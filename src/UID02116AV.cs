@@ -614,6 +614,7 @@ namespace Ixlelin.UserPanel
 			objZZBTNS.Process();
 			if (objZZBTNS.BTNS != null)
 			{
+				objWebBTNS.Buttons.AddRange(objZZBTNS.BTNS.Buttons);
 			}
 			/// Add buttons from "report forms".
 			objZZBTNS = new ZZBTNS();
@@ -626,6 +627,7 @@ namespace Ixlelin.UserPanel
 			objZZBTNS.Process();
 			if (objZZBTNS.BTNS != null)
 			{
+				objWebBTNS.Buttons.AddRange(objZZBTNS.BTNS.Buttons);
 			}
 			oWindow.AddToolBar(objWebBTNS);
 

@@ -89,6 +89,8 @@ namespace UID02116A.Tests
                 limited.Top = 3;
                 return Search(unknown).Rows.Count + "|" + Search(limited).Rows.Count;
             }));
+            AddPorts(10);
+            Assert.Equal(16, Host.Run(() => Search(new XEventArgs { Top = 15 }).Rows.Count));
         }
 
         private static Wxf Search(XEventArgs args)

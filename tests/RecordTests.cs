@@ -183,6 +183,10 @@ namespace UID02116A.Tests
                 trans.Close();
                 return new StreamContext("PORTDB").RetrieveEntitys(new CriteriaRetrieve(typeof(PORTBLMEntity))).FindAll(e => ((PORTBLMEntity)e).PORT_CODE == "KRPUS").Count.ToString();
             }));
+            Host.Sql("CREATE TRIGGER FULL BEFORE INSERT ON PORTBLM BEGIN SELECT RAISE(ABORT, 'database or disk is full'); END");
+            string failed = Page("ZZEventArgs=ADDNEW", "ZZEventStatus=VIEW", "ZZVIEW_STATUS_CODE=ADDNEW", "Txt_PORTBLM_PORT_CODE=KRPUS", "Txt_PORTBLM_PORT_NAME01=Busan");
+            Assert.Contains(Errors(failed), e => e.StartsWith("UID02116AC SystemError") && e.Contains("database or disk is full"));
+            Assert.Equal("ADDNEW", Field(failed, "ZZVIEW_STATUS_CODE"));
         }
 
         [Fact]

@@ -34,6 +34,9 @@ namespace UID02116A.Tests
             Assert.Equal(new[] { "SAVE_UPDATE", "CANCEL", "LOOKUP" }, Buttons(Page("ZZEventArgs=RETRIEVE", "ZZEventStatus=UPDATE", "Txt_PORTBLM_PORT_CODE=JPOSA")));
             Host.Sql("DELETE FROM PORTBLM");
             Assert.Equal(new[] { "FIRST", "PREV", "NEXT", "LAST", "NEW", "LOOKUP" }, Buttons(Page()));
+            Host.Sql("INSERT INTO ZXBTNTB VALUES (@p0, 'FUNS', 'PROFILE', 'PROFILE', 'PROFILE', 'VIEW', 'VIEW', '', 11),"
+                + " ('ADVANCE', 'PRINT', 'PRINT', 'PRINT', 'PRINT', 'VIEW', 'VIEW', '', 12)", "UID02116A_FUNS");
+            Assert.Equal(new[] { "FIRST", "PREV", "NEXT", "LAST", "NEW", "PROFILE", "PRINT", "LOOKUP" }, Buttons(Page()));
         }
 
         [Fact]
@@ -80,6 +83,8 @@ namespace UID02116A.Tests
             Assert.Equal("THLCH", Field(page, "Txt_PORTBLM_PORT_CODE"));
             Assert.Equal("Chon", Field(page, "Txt_Quick_Lookup"));
             Assert.Equal(new[] { "THLCH" }, GridCodes(page));
+            string noColumn = Page("ZZEventArgs=RETRIEVE:LOOKUP", "Txt_Quick_Lookup=THL", "Txt_Quick_Field=");
+            Assert.Equal(new[] { "THLCH" }, GridCodes(Page("ZZEventArgs=RETRIEVE:ACTIVETAB", "ZZPanels=" + Field(noColumn, "ZZPanels"))));
 
             AddPorts(10);
             string second = Page("Txt_PORTBLM_PORT_CODE=JPOSA", "Wxf_PAGE=2");
