@@ -52,7 +52,7 @@ namespace Ixlelin.UserPanel
         }
 
         /// <summary>
-        /// エンティティのひょう例性をチェック
+        /// エンティティの妥当性をチェック
         /// </summary>
         public UID02116AE Verify(UID02116AE _Entity)
         {
@@ -133,7 +133,7 @@ namespace Ixlelin.UserPanel
         }
 
         /// <summary>
-        /// エンティティのひょう例性をチェック
+        /// エンティティの妥当性をチェック
         /// </summary>
         public List<UID02116AE> Verify(List<UID02116AE> _Entitys)
         {
@@ -222,9 +222,7 @@ namespace Ixlelin.UserPanel
             objWxf.XDeclareStart();
             foreach (Dot.StreamObject.AttributeMapping objMapping in objZZQLite.AttributeMappings)
             {
-                Dot.StreamObject.AttributeMapping objAttributeMapping;
-                objAttributeMapping = (Dot.StreamObject.AttributeMapping)objMapping;
-                objWxf.XDeclare(objAttributeMapping);
+                objWxf.XDeclare(objMapping);
             }
             objWxf.XDeclareFinal();
 
@@ -232,28 +230,25 @@ namespace Ixlelin.UserPanel
             objColumn.Trans = this.Trans;
             // コマンド実行
             // 行の作成
-            string sPrimarykeyKey;
-            for (; !(objQueryRows.EOF); objWxf.PK_DATA = sPrimarykeyKey, objWxf.Update(), objQueryRows.MoveNext())
+            string sPrimaryKey;
+            for (; !(objQueryRows.EOF); objWxf.PK_DATA = sPrimaryKey, objWxf.Update(), objQueryRows.MoveNext())
             {
-                sPrimarykeyKey = "";
+                sPrimaryKey = "";
                 objWxf.AddNew();
                 int i = 0;
                 foreach (Dot.StreamObject.AttributeMapping objMapping in objZZQLite.AttributeMappings)
                 {
-                    Dot.StreamObject.AttributeMapping objAttributeMapping;
-                    objAttributeMapping = (Dot.StreamObject.AttributeMapping)objMapping;
-
                     object sValue = objQueryRows[i];
-                    objWxf[objAttributeMapping.Name] = sValue;
-                    objColumn.getDefault(objAttributeMapping.TableName, objAttributeMapping.ColumnName);
+                    objWxf[objMapping.Name] = sValue;
+                    objColumn.getDefault(objMapping.TableName, objMapping.ColumnName);
                     // PrimaryKey
                     if (objColumn.PK_COLUMN_BIT)
                     {
-                        if (sPrimarykeyKey != "")
+                        if (sPrimaryKey != "")
                         {
-                            sPrimarykeyKey += "|";
+                            sPrimaryKey += "|";
                         }
-                        sPrimarykeyKey += Ixlelin.Framework.Util.ZZGeneral.Base64Encoder(objAttributeMapping.ColumnName + "=" + sValue);
+                        sPrimaryKey += Ixlelin.Framework.Util.ZZGeneral.Base64Encoder(objMapping.ColumnName + "=" + sValue);
                     }
                     i += 1;
                 }
@@ -284,19 +279,19 @@ namespace Ixlelin.UserPanel
             objRetrieveEntity.Top = objEventArgs.Top;
             objCondition = objRetrieveEntity.NewCondition();
 
-            bool bAccessSettingPORTBLMA1154Asc = _Setting.getBoolean("ZZOrderByAsc", "YES");
+            bool bOrderByAsc = _Setting.getBoolean("ZZOrderByAsc", "YES");
             switch (objEventArgs.UDEF_CODE)
             {
                 case "FIRST":
-                    objRetrieveEntity.OrderBy("PORT_CODE", bAccessSettingPORTBLMA1154Asc);
+                    objRetrieveEntity.OrderBy("PORT_CODE", bOrderByAsc);
                     break;
                 case "LAST":
-                    objRetrieveEntity.OrderBy("PORT_CODE", !bAccessSettingPORTBLMA1154Asc);
+                    objRetrieveEntity.OrderBy("PORT_CODE", !bOrderByAsc);
                     break;
                 case "NEXT":
                     if (_Entity.P_DATA == "")
                     {
-                        if (bAccessSettingPORTBLMA1154Asc)
+                        if (bOrderByAsc)
                         {
                             objCondition.GreaterThan("PORT_CODE", _Entity.PORT_CODE);
                         }
@@ -307,7 +302,7 @@ namespace Ixlelin.UserPanel
                     }
                     else
                     {
-                        if (bAccessSettingPORTBLMA1154Asc)
+                        if (bOrderByAsc)
                         {
                             objCondition.GreaterThan("PORT_CODE", _Entity.P_DATA);
                         }
@@ -316,18 +311,18 @@ namespace Ixlelin.UserPanel
                             objCondition.LessThan("PORT_CODE", _Entity.P_DATA);
                         }
                     }
-                    objRetrieveEntity.OrderBy("PORT_CODE", bAccessSettingPORTBLMA1154Asc);
+                    objRetrieveEntity.OrderBy("PORT_CODE", bOrderByAsc);
                     break;
                 case "PREV":
-                    if (bAccessSettingPORTBLMA1154Asc)
+                    if (bOrderByAsc)
                     {
                         objCondition.LessThan("PORT_CODE", _Entity.PORT_CODE);
-                        objRetrieveEntity.OrderBy("PORT_CODE", !bAccessSettingPORTBLMA1154Asc);
+                        objRetrieveEntity.OrderBy("PORT_CODE", !bOrderByAsc);
                     }
                     else
                     {
                         objCondition.GreaterThan("PORT_CODE", _Entity.PORT_CODE);
-                        objRetrieveEntity.OrderBy("PORT_CODE", !bAccessSettingPORTBLMA1154Asc);
+                        objRetrieveEntity.OrderBy("PORT_CODE", !bOrderByAsc);
                     }
                     break;
                 case "LOOKUP":
@@ -348,25 +343,25 @@ namespace Ixlelin.UserPanel
                             objCondition.Expression(sColumnName, sLookupData);
                         }
                     }
-                    objRetrieveEntity.OrderBy("PORT_CODE", bAccessSettingPORTBLMA1154Asc);
+                    objRetrieveEntity.OrderBy("PORT_CODE", bOrderByAsc);
                     break;
                 case "ACTIVETAB":
                     if (_Entity.PORT_CODE != "")
                     {
                         objCondition.Equals("PORT_CODE", _Entity.PORT_CODE);
                     }
-                    objRetrieveEntity.OrderBy("PORT_CODE", bAccessSettingPORTBLMA1154Asc);
+                    objRetrieveEntity.OrderBy("PORT_CODE", bOrderByAsc);
                     break;
                 case "CANCEL":
                     // OrderByを起動時と同じにしているだけ
-                    objRetrieveEntity.OrderBy("PORT_CODE", bAccessSettingPORTBLMA1154Asc);
+                    objRetrieveEntity.OrderBy("PORT_CODE", bOrderByAsc);
                     break;
                 default:
                     if (_Entity.PORT_CODE != "")
                     {
                         objCondition.Equals("PORT_CODE", _Entity.PORT_CODE);
                     }
-                    objRetrieveEntity.OrderBy("PORT_CODE", bAccessSettingPORTBLMA1154Asc);
+                    objRetrieveEntity.OrderBy("PORT_CODE", bOrderByAsc);
                     break;
             }
 
@@ -460,7 +455,7 @@ namespace Ixlelin.UserPanel
             Ixlelin.Framework.ZZHDKeyLib _ZZHDKeyLib = new Ixlelin.Framework.ZZHDKeyLib();
             _ZZHDKeyLib.Trans = this.Trans;
 
-            // PrimaryKeyがは対象外のため、Errors項目は使用しない
+            // PrimaryKeyは対象外のため、Errors項目は使用しない
             // Entityにマッピング
             oEntity.PORT_CODE = _Entity.PORT_CODE;
 
@@ -641,7 +636,7 @@ namespace Ixlelin.UserPanel
         /// <summary>
         /// ユーザー定義関数
         /// </summary>
-        public UID02116AE UserDefine(Ixlelin.Framework.Business.XEventArgs cMethod, UID02116AE _Entity)
+        public UID02116AE UserDefine(Ixlelin.Framework.Business.XEventArgs objEventArgs, UID02116AE _Entity)
         {
             return _Entity;
         }
