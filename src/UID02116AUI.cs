@@ -322,7 +322,6 @@ namespace Ixlelin.UserPanel
             _UID02116AV.OnInit(objHttpContext);
             oWebWxfPanel = _UID02116AV.ZZWxfPanel;
             DbName = _UID02116AV.DbName;
-            DbName = _UID02116AV.DbName;
             ZZEventArgs = _UID02116AV.ZZEventArgs;
             ZZVIEW_STATUS_CODE = _UID02116AV.ZZVIEW_STATUS_CODE;
             _UID02116AM.ZZLOGON_ID = _UID02116AV.ZZLOGON_ID;
