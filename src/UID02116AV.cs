@@ -13,14 +13,12 @@ namespace Ixlelin.UserPanel
 
 	/// <summary>
 	/// IXLELIN_EDITION : MIN.
+	/// Screen for port records: code, name, four address lines, country and forwarder. It has a
+	/// searchable grid, custom fields and optional security and audit captions. OnInit must run
+	/// before setValue, getValue or Render.
 	/// </summary>
 	public class UID02116AV
 	{
-		/// <summary>
-		/// Screen for port records: code, name, four address lines, country and forwarder. It has a
-		/// searchable grid, custom fields and optional security and audit captions. OnInit must run
-		/// before setValue, getValue or Render.
-		/// </summary>
 		private const string ZFILE_NAME = "UID02116AV";
 		private const string IXLELIN_EDITION = "MIN";
 
@@ -84,7 +82,7 @@ namespace Ixlelin.UserPanel
 		private WebCaption objPORTBLM_XUID_CODE = new WebCaption();
 
 		/// <summary>
-		/// Set data to feild.
+		/// Set data to field.
 		/// </summary>
 		public void setValue()
 		{
@@ -168,7 +166,7 @@ namespace Ixlelin.UserPanel
 			
 
 			XLiveManagement objXLiveManagement = XLiveManagement.getInstance();
-			objXLiveManagement.DbName = DbName; // It Most be set DbName property before using.
+			objXLiveManagement.DbName = DbName; // The DbName property must be set before use.
 			
 			// The logon id is always read from the live block. The language is read there only
 			// when the status data did not already carry one.
@@ -404,57 +402,57 @@ namespace Ixlelin.UserPanel
 			objPORTBLM_FORW_CODE.UGET_CODE = "FORW_CODE";
 			//----------------- สร้างจากตาราง ZXCDFTB
 			objZZCDF.Process();
-			AComponent IControl;
+			AComponent objControl;
 			foreach (VContexts ocontext in objZZCDF.ZZCDFS)
 			{
 				// CDF_TP_CODE picks the control: D gives a date box, L a check box, N a float box.
 				// Any other value, including empty, falls through to a plain text box.
 				if (ocontext.getValue("CDF_TP_CODE") == "D")
 				{
-					IControl = new WebDateBox();
+					objControl = new WebDateBox();
 				}
 				else if (ocontext.getValue("CDF_TP_CODE") == "L")
 				{
-					IControl = new WebCheckBox();
+					objControl = new WebCheckBox();
 				}
 				else if (ocontext.getValue("CDF_TP_CODE") == "N")
 				{
-					IControl = new WebFloatBox();
+					objControl = new WebFloatBox();
 				}
 				else
 				{
-					IControl = new WebTextBox();
+					objControl = new WebTextBox();
 				}
-				IControl.Name = "Txt_CDF_" + ocontext.getValue("CDF_CODE");
-				IControl.Length = ocontext.getInteger("CDF_LENGTH");
-				IControl.Height = 1;
-				IControl.Decimal_Point = ocontext.getInteger("DECIMAL_POINT");
-				IControl.STATUS_CODE = ocontext.getValue("STATUS_CODE");
+				objControl.Name = "Txt_CDF_" + ocontext.getValue("CDF_CODE");
+				objControl.Length = ocontext.getInteger("CDF_LENGTH");
+				objControl.Height = 1;
+				objControl.Decimal_Point = ocontext.getInteger("DECIMAL_POINT");
+				objControl.STATUS_CODE = ocontext.getValue("STATUS_CODE");
 				// A custom field is compulsory exactly when its column is not nullable.
-				IControl.Compulsory = !ocontext.getBoolean("COLUMN_NULLABLE");
+				objControl.Compulsory = !ocontext.getBoolean("COLUMN_NULLABLE");
 				// An empty LABEL_ID makes the caption fall back to the stored CDF_NAME01 instead
 				// of the caption table.
 				if (ocontext.getValue("LABEL_ID") != "")
 				{
-					IControl.Caption = _Captions.Caption(UID_CODE, ocontext.getValue("LABEL_ID"));
+					objControl.Caption = _Captions.Caption(UID_CODE, ocontext.getValue("LABEL_ID"));
 				}
 				else
 				{
-					IControl.Caption = ocontext.getValue("CDF_NAME01");
+					objControl.Caption = ocontext.getValue("CDF_NAME01");
 				}
-				IControl.COLSPAN = 1;
-				IControl.ROWSPAN = 1;
+				objControl.COLSPAN = 1;
+				objControl.ROWSPAN = 1;
 				// ORDINAL goes straight into Index, so custom fields sort among the fixed fields
 				// by the same numbering. Fixed fields use 102000 to 112000, so an ORDINAL of
 				// 105000 places the field between the name and the first address line.
-				IControl.Index = ocontext.getInteger("ORDINAL");
-				IControl.NEW_LINE = true;
-				IControl.NEW_CELL = true;
-				IControl.LINE_REVEAL = false;
+				objControl.Index = ocontext.getInteger("ORDINAL");
+				objControl.NEW_LINE = true;
+				objControl.NEW_CELL = true;
+				objControl.LINE_REVEAL = false;
 				// Custom controls are kept in _ZZCDFElect as well as in the form, so they can be
 				// reached after OnInit.
-				_ZZCDFElect.Add(IControl);
-				oXForm.AddObject(IControl);
+				_ZZCDFElect.Add(objControl);
+				oXForm.AddObject(objControl);
 			}
 			// Security codes, stage and audit captions join the form only for users with the
 			// SECURITY_CODE right. For everyone else the objects still exist and getValue still
@@ -603,7 +601,7 @@ namespace Ixlelin.UserPanel
 			objdbToolbar.DATA_STATUS_CODE = _UID02116AEntity.DATA_STATUS_CODE;
 			objdbToolbar.Process();
 			objWebBTNS = objdbToolbar.XWebBTNS;
-			/// Add buttons from "profile".
+			// Add buttons from "profile".
 			ZZBTNS objZZBTNS;
 			objZZBTNS = new ZZBTNS();
 			objZZBTNS.BTNS_CODE = UID_CODE + "_FUNS;Basic_VFS";
@@ -616,7 +614,7 @@ namespace Ixlelin.UserPanel
 			{
 				objWebBTNS.Buttons.AddRange(objZZBTNS.BTNS.Buttons);
 			}
-			/// Add buttons from "report forms".
+			// Add buttons from "report forms".
 			objZZBTNS = new ZZBTNS();
 			objZZBTNS.BTNS_CODE = "ADVANCE;" + UID_CODE;
 			objZZBTNS.UID_CODE = UID_CODE;
@@ -631,7 +629,7 @@ namespace Ixlelin.UserPanel
 			}
 			oWindow.AddToolBar(objWebBTNS);
 
-			/// Add Conditions.
+			// Add Conditions.
 			objPORTBLM_USTAGE_CODE.Text = ZZVIEW_STAGEU_CODE;
 			// Writing the view status and stage back into the status data carries them to the next
 			// request, where OnInit reads them again.
